@@ -350,8 +350,9 @@ public class uimanager : MonoBehaviour {
 			Debug.Log ("temp is "+temp);
 
 			// The branch is chosen by the mission group ("missions" and missionnumber must match)
-			// and the required kill count. In group 0, a level needing 5 kills also moves
-			// "missions" to 1, which opens group 1.
+			// and the required kill count; group 1's fourth and fifth levels both need 5 kills and
+			// differ only in their ship count (2 and 3). In group 0, a level needing 5 kills also
+			// moves "missions" to 1, which opens group 1, and group 1's fifth level moves it to 2.
 			if (totalNumberOfKillsRequiredForMission == 1 && missions == 0 && missionnumber == 0) {
 				if (temp < 1) {
 					PlayerPrefs.SetInt ("levelunlock", 1);
@@ -386,7 +387,7 @@ public class uimanager : MonoBehaviour {
 					if (temp < 8) {
 						PlayerPrefs.SetInt ("levelunlock", 8);
 					}
-				} else if (totalNumberOfKillsRequiredForMission == 5 && missions == 1 && missionnumber == 1) {
+				} else if (totalNumberOfKillsRequiredForMission == 5 && missions == 1 && missionnumber == 1 && NUMBEROFSHIPSCONTROLLER.numbers == 2) {
 					if (temp < 9) {
 						PlayerPrefs.SetInt ("levelunlock", 9);
 					}

@@ -70,6 +70,41 @@ public class BattleTests {
 	}
 
 	[Fact]
+	public void UnlockTableRaisesLevelsAndMissionsAcrossTheThreeGroups() {
+		var wins = new (string launcher, int levelunlock, int missions)[] {
+			("startgame1M1", 0, 0), // a group not yet open unlocks nothing
+			("startgame", 1, 0), ("startgame1", 2, 0), ("startgame2", 3, 0), ("startgame3", 4, 0), ("startgame4", 5, 1),
+			("startgame1M1", 6, 1), ("startgame2M1", 7, 1), ("startgame3M1", 8, 1), ("startgame4M1", 9, 1), ("startgame5M1", 10, 2),
+			("startgame1M2", 11, 2), ("startgame2M2", 12, 2), ("startgame3M2", 13, 2), ("startgame4M2", 14, 2), ("startgame5M2", 14, 2),
+			("startgame", 14, 2), // a replay lowers nothing
+		};
+		Play.Menu();
+		foreach (var win in wins) {
+			Host.Do(win.launcher);
+			Win(uimanager.totalNumberOfKillsRequiredForMission);
+			Assert.Equal((win.launcher, win.levelunlock, win.missions), (win.launcher, PlayerPrefs.GetInt("levelunlock"), PlayerPrefs.GetInt("missions")));
+			Host.Do("lobby");
+		}
+	}
+
+	[Fact]
+	public void WinningMissionTwosLastTwoLevelsOpensMissionThree() {
+		Play.Menu(60, ("missions", 1), ("levelunlock", 8));
+		Host.Do("startgame4M1");
+		Win(5);
+		Host.Do("lobby");
+		Assert.False(Play.Manager<uimanagerMainmenu>().MissionButtons[2].interactable);
+		Host.Do("startgame5M1");
+		Win(5);
+		Host.Do("lobby");
+		uimanagerMainmenu menu = Play.Manager<uimanagerMainmenu>();
+		Assert.Equal((10, 2), (PlayerPrefs.GetInt("levelunlock"), PlayerPrefs.GetInt("missions")));
+		Assert.True(menu.MissionButtons[2].interactable);
+		Assert.False(menu.MissionButtons[2].transform.GetChild(0).gameObject.activeSelf);
+		Assert.True(menu.MissionLevelButtons[10].interactable);
+	}
+
+	[Fact]
 	public void DestroyEndsTheRoundWonOrLostByKills() {
 		uimanager ui = Play.Battle("startgame1");
 		uimanager.totalNumberOfKillsInThisRound = 2;

@@ -78,7 +78,7 @@ namespace UnityEngine {
 		public bool enabled = true;
 	}
 
-	public enum Space { World, Self }
+	public enum Space { Self }
 
 	public class Transform : Component {
 		public Vector3 position;
@@ -98,8 +98,7 @@ namespace UnityEngine {
 		public Transform GetChild(int index) => children[index];
 
 		public void Rotate(float x, float y, float z, Space relativeTo) {
-			Quaternion q = Quaternion.Euler(x, y, z);
-			rotation = relativeTo == Space.Self ? rotation * q : q * rotation;
+			rotation = rotation * Quaternion.Euler(x, y, z);
 		}
 	}
 
@@ -260,7 +259,6 @@ namespace UnityEngine {
 		public static bool operator !=(Vector3 a, Vector3 b) => !(a == b);
 		public override bool Equals(object other) => other is Vector3 v && this == v;
 		public override int GetHashCode() => 0;
-		public override string ToString() => $"({x}, {y}, {z})";
 	}
 
 	public struct Quaternion {

@@ -23,7 +23,7 @@ namespace UnityEngine.SceneManagement {
 
 		internal static void EndOfFrame() {
 			if (pending == null) return;
-			Engine.Clear();
+			Engine.objects.Clear();
 			active = new Scene { name = pending };
 			pending = null;
 			sceneLoaded?.Invoke(active, LoadSceneMode.Single);

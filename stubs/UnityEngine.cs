@@ -105,7 +105,7 @@ namespace UnityEngine {
 	/// <summary>Coroutines: each runs at once up to its first yield, then from the frame loop.</summary>
 	public class MonoBehaviour : Behaviour {
 		internal bool started;
-		internal readonly List<(string name, IEnumerator routine)> routines = new List<(string, IEnumerator)>();
+		internal readonly List<Routine> routines = new List<Routine>();
 
 		public void StartCoroutine(IEnumerator routine) => Run(null, routine);
 
@@ -115,13 +115,19 @@ namespace UnityEngine {
 		}
 
 		public void StopCoroutine(string methodName) => routines.RemoveAll(r => r.name == methodName);
-		public void StopCoroutine(IEnumerator routine) => routines.RemoveAll(r => r.routine == routine);
+		public void StopCoroutine(IEnumerator routine) => routines.RemoveAll(r => r.body == routine);
 
 		void Run(string methodName, IEnumerator routine) {
-			var entry = (methodName, routine);
-			routines.Add(entry);
-			Engine.Step(this, entry);
+			Routine r = new Routine { name = methodName, body = routine };
+			routines.Add(r);
+			Engine.Step(this, r);
 		}
+	}
+
+	internal class Routine {
+		internal string name;
+		internal IEnumerator body;
+		internal double wakeAt;
 	}
 
 	public class WaitForSeconds {
@@ -132,7 +138,6 @@ namespace UnityEngine {
 	/// <summary>The host's side of the engine: it runs the frames.</summary>
 	public static class Engine {
 		internal static readonly List<GameObject> objects = new List<GameObject>();
-		static readonly Dictionary<IEnumerator, double> wakeAt = new Dictionary<IEnumerator, double>();
 		static double clock;
 
 		/// <summary>One frame: Start, then Update, then the coroutines whose wait is over, then a pending scene load.</summary>
@@ -149,28 +154,21 @@ namespace UnityEngine {
 				if (b.started && Runs(b)) Call(b, "Update");
 			}
 			foreach (MonoBehaviour b in Live()) {
-				foreach (var entry in b.routines.ToArray()) {
+				foreach (Routine r in b.routines.ToArray()) {
 					if (!b.gameObject.activeInHierarchy) b.routines.Clear();
-					else if (b.routines.Contains(entry) && wakeAt[entry.routine] <= clock) Step(b, entry);
+					else if (b.routines.Contains(r) && r.wakeAt <= clock) Step(b, r);
 				}
 			}
 			SceneManagement.SceneManager.EndOfFrame();
 		}
 
-		internal static void Clear() {
-			objects.Clear();
-			wakeAt.Clear();
-		}
-
-		internal static void Step(MonoBehaviour owner, (string name, IEnumerator routine) entry) {
-			IEnumerator routine = entry.routine;
-			if (!routine.MoveNext()) {
-				owner.routines.Remove(entry);
-				wakeAt.Remove(routine);
+		internal static void Step(MonoBehaviour owner, Routine r) {
+			if (!r.body.MoveNext()) {
+				owner.routines.Remove(r);
 				return;
 			}
-			WaitForSeconds wait = routine.Current as WaitForSeconds;
-			wakeAt[routine] = clock + (wait == null ? 0 : wait.seconds - 1e-6);
+			WaitForSeconds wait = r.body.Current as WaitForSeconds;
+			r.wakeAt = clock + (wait == null ? 0 : wait.seconds - 1e-6);
 		}
 
 		static MonoBehaviour[] Live() => objects.SelectMany(o => o.GetComponents<MonoBehaviour>()).ToArray();
@@ -313,23 +311,12 @@ namespace UnityEngine {
 	}
 
 	public struct Rect {
-		public float x, y, width, height;
-
-		public Rect(float x, float y, float width, float height) {
-			this.x = x;
-			this.y = y;
-			this.width = width;
-			this.height = height;
-		}
+		public Rect(float x, float y, float width, float height) { }
 	}
 
+	/// <summary>Nothing reads a ray back: Physics.Raycast hits nothing and Gizmos draw nothing.</summary>
 	public struct Ray {
-		public Vector3 origin, direction;
-
-		public Ray(Vector3 origin, Vector3 direction) {
-			this.origin = origin;
-			this.direction = direction;
-		}
+		public Ray(Vector3 origin, Vector3 direction) { }
 	}
 
 	public class Collider : Component { }

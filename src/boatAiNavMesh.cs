@@ -68,6 +68,7 @@ player = GameObject.FindGameObjectWithTag ("player");
 		bool hasFoundPath=agent.CalculatePath(destination, path);
 		if (path.status == NavMeshPathStatus.PathComplete)
 		{
+			agent.Resume ();
 			agent.SetPath (path);
 			speed = 50 ;
 		destinationreach = false;
@@ -174,7 +175,7 @@ player = GameObject.FindGameObjectWithTag ("player");
 					}
 				}
 				// This runs once when the boat leaves chase range: it stops the agent and goes
-				// back to wandering.
+				// back to wandering; waittime resumes the agent with the new path.
 				if (playeroutofboud && distanceFromPlayer > 50) {
 					agent.Stop ();
 					speed = 0;

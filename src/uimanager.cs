@@ -350,9 +350,10 @@ public class uimanager : MonoBehaviour {
 			Debug.Log ("temp is "+temp);
 
 			// The branch is chosen by the mission group ("missions" and missionnumber must match)
-			// and the required kill count; group 1's fourth and fifth levels both need 5 kills and
-			// differ only in their ship count (2 and 3). In group 0, a level needing 5 kills also
-			// moves "missions" to 1, which opens group 1, and group 1's fifth level moves it to 2.
+			// and the required kill count; in groups 1 and 2 the fourth and fifth levels both need
+			// 5 kills and differ only in their ship count (2 and 3). In group 0, a level needing 5
+			// kills also moves "missions" to 1, which opens group 1, and group 1's fifth level moves
+			// it to 2.
 			if (totalNumberOfKillsRequiredForMission == 1 && missions == 0 && missionnumber == 0) {
 				if (temp < 1) {
 					PlayerPrefs.SetInt ("levelunlock", 1);
@@ -409,7 +410,7 @@ public class uimanager : MonoBehaviour {
 					if (temp < 13) {
 						PlayerPrefs.SetInt ("levelunlock", 13);
 					}
-				} else if (totalNumberOfKillsRequiredForMission == 5 && missions == 2 && missionnumber == 2) {
+				} else if (totalNumberOfKillsRequiredForMission == 5 && missions == 2 && missionnumber == 2 && NUMBEROFSHIPSCONTROLLER.numbers == 2) {
 					if (temp < 14) {
 						PlayerPrefs.SetInt ("levelunlock", 14);
 					}
@@ -559,8 +560,7 @@ public class uimanager : MonoBehaviour {
 				}
 			}
 		}
-		// Same 30-segment scheme as the ship bar, over sailhealthsImages. Here the last branch is
-		// a plain else, so any value not caught above, a bound value included, dims every segment.
+		// Same 30-segment scheme as the ship bar, over sailhealthsImages.
 		if (sailHealth < tempsailhealth && destroy == false) {
 			tempsailhealth = sailHealth;
 			if (sailHealth < 96.7f && sailHealth > 93.4) {
@@ -679,7 +679,7 @@ public class uimanager : MonoBehaviour {
 				for (int i = 29; i > 0; i--) {
 					sailhealthsImages [i].color = new Color (0f, 0f, 0f, 0.114f);
 				}
-			} else {
+			} else if (sailHealth <= 0f) {
 				for (int i = 29; i >= 0; i--) {
 					sailhealthsImages [i].color = new Color (0f, 0f, 0f, 0.114f);
 				}

@@ -400,7 +400,7 @@ audios = gameObject.GetComponents<AudioSource>();
 			// 3000 and 4000. Only indices 0 to 2 can be bought.
 			if(PlayerPrefs.GetInt("coins")>1999)
 			{
-				PlayerPrefs.SetInt("coins",PlayerPrefs.GetInt("coins")-1999);
+				PlayerPrefs.SetInt("coins",PlayerPrefs.GetInt("coins")-2000);
 				PlayerPrefs.SetInt("ship1",1);
 				shippricetext.text = "BOUGHT".ToString ();
 				selectbutton.SetActive (true);
@@ -415,7 +415,7 @@ audios = gameObject.GetComponents<AudioSource>();
 		{
 			if(PlayerPrefs.GetInt("coins")>2999)
 			{
-				PlayerPrefs.SetInt("coins",PlayerPrefs.GetInt("coins")-2999);
+				PlayerPrefs.SetInt("coins",PlayerPrefs.GetInt("coins")-3000);
 				PlayerPrefs.SetInt ("ship2", 1);
 				shippricetext.text = "BOUGHT".ToString ();
 				selectbutton.SetActive (true);
@@ -429,7 +429,7 @@ audios = gameObject.GetComponents<AudioSource>();
 		{
 			if(PlayerPrefs.GetInt("coins")>3999)
 			{
-				PlayerPrefs.SetInt("coins",PlayerPrefs.GetInt("coins")-3999);
+				PlayerPrefs.SetInt("coins",PlayerPrefs.GetInt("coins")-4000);
 				PlayerPrefs.SetInt ("ship3",1);
 				shippricetext.text = "BOUGHT".ToString ();
 				selectbutton.SetActive (true);
@@ -438,6 +438,10 @@ audios = gameObject.GetComponents<AudioSource>();
 			} else {
 				outofcash1.GetComponent<Animator>().SetBool("out",true);
 			}
+		}
+		for(int i=0;i<CoinsText.Length;i++)
+		{
+			CoinsText[i].text = PlayerPrefs.GetInt("coins").ToString();
 		}
 	}
 	/// <summary>
@@ -898,6 +902,7 @@ audios = gameObject.GetComponents<AudioSource>();
 	public void SoundOnOff()
 	{
 		audios[1].volume = MusicSoundSliders[1].value;
+		audios[2].volume = MusicSoundSliders[1].value;
 		PlayerPrefs.SetFloat("sound",MusicSoundSliders[1].value);
 		
 	}
@@ -911,7 +916,7 @@ audios = gameObject.GetComponents<AudioSource>();
 		{
 			if(PlayerPrefs.GetInt("coins")>1499)
 			{
-				PlayerPrefs.SetInt("coins",PlayerPrefs.GetInt("coins")-1499);
+				PlayerPrefs.SetInt("coins",PlayerPrefs.GetInt("coins")-1500);
 				int i;
 		for(i=0;i<CoinsText.Length;i++)
 		{
@@ -931,7 +936,7 @@ audios = gameObject.GetComponents<AudioSource>();
 		{
 			if(PlayerPrefs.GetInt("coins")>1699)
 			{
-				PlayerPrefs.SetInt("coins",PlayerPrefs.GetInt("coins")-1699);
+				PlayerPrefs.SetInt("coins",PlayerPrefs.GetInt("coins")-1700);
 				int i;
 		for(i=0;i<CoinsText.Length;i++)
 		{

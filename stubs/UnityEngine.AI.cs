@@ -1,5 +1,5 @@
 // Stand-in for Unity's navigation (not Unity's code): open water, so every path is complete and
-// straight, and the agent sails it at speed units a second.
+// straight, and the agent sails it at speed units a second, unless stopped until Resume.
 namespace UnityEngine.AI {
 
 	public enum NavMeshPathStatus { PathComplete, PathPartial, PathInvalid }
@@ -13,6 +13,7 @@ namespace UnityEngine.AI {
 		public float speed = 10f;
 		Vector3 destination;
 		bool hasPath;
+		bool stopped;
 
 		public float remainingDistance => hasPath ? Vector3.Distance(transform.position, destination) : 0f;
 
@@ -30,10 +31,12 @@ namespace UnityEngine.AI {
 
 		public bool SetPath(NavMeshPath path) => SetDestination(path.end);
 
-		public void Stop() { hasPath = false; }
+		public void Stop() { stopped = true; }
+
+		public void Resume() { stopped = false; }
 
 		void Update() {
-			if (hasPath) transform.position = Vector3.MoveTowards(transform.position, destination, speed * Time.deltaTime);
+			if (hasPath && !stopped) transform.position = Vector3.MoveTowards(transform.position, destination, speed * Time.deltaTime);
 		}
 	}
 }

@@ -75,8 +75,8 @@ public class BattleTests {
 			("startgame1M1", 0, 0), // a group not yet open unlocks nothing
 			("startgame", 1, 0), ("startgame1", 2, 0), ("startgame2", 3, 0), ("startgame3", 4, 0), ("startgame4", 5, 1),
 			("startgame1M1", 6, 1), ("startgame2M1", 7, 1), ("startgame3M1", 8, 1), ("startgame4M1", 9, 1), ("startgame5M1", 10, 2),
-			("startgame1M2", 11, 2), ("startgame2M2", 12, 2), ("startgame3M2", 13, 2), ("startgame4M2", 14, 2), ("startgame5M2", 14, 2),
-			("startgame", 14, 2), // a replay lowers nothing
+			("startgame1M2", 11, 2), ("startgame2M2", 12, 2), ("startgame3M2", 13, 2), ("startgame4M2", 14, 2), ("startgame5M2", 15, 2),
+			("startgame", 15, 2), // a replay lowers nothing
 		};
 		Play.Menu();
 		foreach (var win in wins) {
@@ -154,12 +154,15 @@ public class BattleTests {
 	}
 
 	[Fact]
-	public void HealthOnABoundLeavesTheShipBarButDimsTheWholeSailBar() {
+	public void HealthOnABoundOrAboveTheFirstSegmentLeavesTheBarsAndNoneLeftDimsAll() {
 		uimanager ui = Play.Battle("startgame");
 		uimanager.shipHealth = 60.4f;
-		uimanager.sailHealth = 60.4f;
+		uimanager.sailHealth = 98f;
 		Host.Frame();
 		Assert.Equal(0, Dimmed(ui.shiphealthImages));
+		Assert.Equal(0, Dimmed(ui.sailhealthsImages));
+		uimanager.sailHealth = 0f;
+		Host.Frame();
 		Assert.Equal(30, Dimmed(ui.sailhealthsImages));
 	}
 
@@ -219,7 +222,7 @@ public class BattleTests {
 		Assert.True(Vector3.Distance(boat.transform.position, ai.playersides[0].transform.position) < 1f);
 		Assert.True(boat.transform.rotation.y > 0.4f);
 
-		// Past 50 it wanders again.
+		// Past 50 it stops, then wanders again.
 		MovePlayer(player, ai.playersides, new Vector3(here.x + 300f, here.y, here.z));
 		Host.Frame();
 		Vector3 stopped = boat.transform.position;

@@ -50,7 +50,7 @@ public class MenuTests {
 		uimanagerMainmenu menu = Play.Menu();
 		Host.Do("music 0.4");
 		Host.Do("sound 0.3");
-		Assert.Equal(new[] { 0.4f, 0.3f, 1f }, menu.gameObject.GetComponents<AudioSource>().Select(a => a.volume));
+		Assert.Equal(new[] { 0.4f, 0.3f, 0.3f }, menu.gameObject.GetComponents<AudioSource>().Select(a => a.volume));
 		Assert.Equal(0.4f, PlayerPrefs.GetFloat("music"));
 
 		Host.Start();
@@ -88,10 +88,10 @@ public class MenuTests {
 	}
 
 	[Fact]
-	public void BuyingAShipTakesItsPriceLessOneOrShowsOutOfCash() {
+	public void BuyingAShipTakesItsPriceOrShowsOutOfCash() {
 		uimanagerMainmenu menu = Play.Menu(60, ("coins", 2500));
 		Host.Do("buyship");
-		Assert.Equal(501, PlayerPrefs.GetInt("coins"));
+		Assert.Equal(500, PlayerPrefs.GetInt("coins"));
 		Assert.Equal(1, PlayerPrefs.GetInt("ship1"));
 		Assert.Equal("BOUGHT", menu.shippricetext.text);
 		Assert.True(menu.selectbutton.activeSelf);
@@ -101,7 +101,7 @@ public class MenuTests {
 		Host.Wait(1);
 		Host.Do("buyship");
 		Assert.True(menu.outofcash1.GetComponent<Animator>().GetBool("out"));
-		Assert.Equal(501, PlayerPrefs.GetInt("coins"));
+		Assert.Equal(500, PlayerPrefs.GetInt("coins"));
 		Assert.Equal(0, PlayerPrefs.GetInt("ship2"));
 		Assert.Equal("3000", menu.shippricetext.text);
 	}
@@ -127,10 +127,10 @@ public class MenuTests {
 	public void CannonUpgradesTwiceToMaxAndNeedsTheCoins() {
 		uimanagerMainmenu menu = Play.Menu(60, ("coins", 3000));
 		Host.Do("buycanonstime");
-		Assert.Equal(1501, PlayerPrefs.GetInt("coins"));
+		Assert.Equal(1500, PlayerPrefs.GetInt("coins"));
 		Assert.Equal(1, PlayerPrefs.GetInt("cannonpower"));
 		Assert.Equal("1700", menu.buycannontext.text);
-		Assert.Equal("1501", menu.CoinsText[0].text);
+		Assert.Equal("1500", menu.CoinsText[0].text);
 
 		Host.Do("buycanonstime");
 		Assert.True(menu.outofcash2.GetComponent<Animator>().GetBool("out"));
@@ -138,12 +138,12 @@ public class MenuTests {
 
 		PlayerPrefs.SetInt("coins", 1800);
 		Host.Do("buycanonstime");
-		Assert.Equal(101, PlayerPrefs.GetInt("coins"));
+		Assert.Equal(100, PlayerPrefs.GetInt("coins"));
 		Assert.Equal("MAX", menu.buycannontext.text);
 		Assert.Equal(new[] { "level", "level", "current level" }, menu.buycannonlevels.Select(i => i.sprite.name));
 
 		Host.Do("buycanonstime");
-		Assert.Equal(101, PlayerPrefs.GetInt("coins"));
+		Assert.Equal(100, PlayerPrefs.GetInt("coins"));
 		Assert.Equal(2, PlayerPrefs.GetInt("cannonpower"));
 	}
 

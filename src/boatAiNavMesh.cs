@@ -13,12 +13,12 @@ public class boatAiNavMesh : MonoBehaviour {
 	public static bool destroy;
 	NavMeshAgent agent;
 	bool destinationreach;
-	bool playeroutofboud;
+	bool chasingplayer;
 	public GameObject[] playersides;
 	float distanceFromPlayer;
 	GameObject player;
-	static bool RightSideAreaOcuupied = false;
-	static bool LeftSideAreaOcuupied = false;
+	static bool RightSideAreaOccupied = false;
+	static bool LeftSideAreaOccupied = false;
 static bool FrontSideAreaOccupied = false;
 static bool backSideAreaOccupied = false;
 	bool left;
@@ -41,8 +41,8 @@ static bool backSideAreaOccupied = false;
 		int index = Random.Range(0,startingpoints.Length);
 		gameObject.transform.position = startingpoints[index].transform.position;
 		destroy = false;
-		RightSideAreaOcuupied = false;
-		LeftSideAreaOcuupied = false;
+		RightSideAreaOccupied = false;
+		LeftSideAreaOccupied = false;
 		FrontSideAreaOccupied = false;
 		backSideAreaOccupied = false;
 player = GameObject.FindGameObjectWithTag ("player");
@@ -65,7 +65,7 @@ player = GameObject.FindGameObjectWithTag ("player");
 
 		yield return new WaitForSeconds (2f);
 		NavMeshPath path = new NavMeshPath();
-		bool hasFoundPath=agent.CalculatePath(destination, path);
+		agent.CalculatePath(destination, path);
 		if (path.status == NavMeshPathStatus.PathComplete)
 		{
 			agent.Resume ();
@@ -133,7 +133,7 @@ player = GameObject.FindGameObjectWithTag ("player");
 					}
 
 					agent.SetDestination (destination);
-					playeroutofboud = true;
+					chasingplayer = true;
 					// Once beside the player, the boat stops and turns 1% per frame towards the
 					// player's heading.
 					if (agent.remainingDistance <= 0) {
@@ -141,11 +141,11 @@ player = GameObject.FindGameObjectWithTag ("player");
 						speed = 0;
 						transform.rotation = Quaternion.Lerp (transform.rotation, player.transform.rotation, 0.01f);
 						if (left) {
-							LeftSideAreaOcuupied = true;
+							LeftSideAreaOccupied = true;
 						leftreset = true;
 
 						} else if (right) {
-							RightSideAreaOcuupied = true;
+							RightSideAreaOccupied = true;
 						rightreset = true;
 
 						} else if (front) {
@@ -160,10 +160,10 @@ player = GameObject.FindGameObjectWithTag ("player");
 						// While still moving, the boat releases the side it last claimed, clearing
 						// one flag per frame.
 						if (leftreset) {
-							LeftSideAreaOcuupied = false;
+							LeftSideAreaOccupied = false;
 						leftreset = false;
 						} else if (rightreset) {
-							RightSideAreaOcuupied = false;
+							RightSideAreaOccupied = false;
 						rightreset = false;
 						} else if (frontreset) {
 							FrontSideAreaOccupied = false;
@@ -176,14 +176,14 @@ player = GameObject.FindGameObjectWithTag ("player");
 				}
 				// This runs once when the boat leaves chase range: it stops the agent and goes
 				// back to wandering; waittime resumes the agent with the new path.
-				if (playeroutofboud && distanceFromPlayer > 50) {
+				if (chasingplayer && distanceFromPlayer > 50) {
 					agent.Stop ();
 					speed = 0;
 				
 					destination = new Vector3 (Random.Range (-150, 150), 0, Random.Range (-70, 70));
 					StartCoroutine (waittime ());
 					destinationreach = true;
-					playeroutofboud = false;
+					chasingplayer = false;
 				}
 			}
 		}

@@ -27,12 +27,12 @@ public class uimanager : MonoBehaviour {
 	public Canvas GameFinish;
 	/// <summary>
 	/// Ranges 0 to 100 and is reset to 100 in Start. The health bars are redrawn only when this
-	/// falls below tempshiphealth.
+	/// falls below lastshiphealth.
 	/// </summary>
 	public static float shipHealth;
 	public static float sailHealth;
-	float tempshiphealth;
-	float tempsailhealth;
+	float lastshiphealth;
+	float lastsailhealth;
 	public Image[] shiphealthImages;
 	public Image[] sailhealthsImages;
 	public Text TimeRemaining;
@@ -87,7 +87,7 @@ public class uimanager : MonoBehaviour {
 	/// Guards the time-up branch so coins are awarded and timeup() starts only once, although
 	/// TotalTimeForMission stays at or below 0 on every later frame.
 	/// </summary>
-	bool temptemp = true;
+	bool timeupnothandled = true;
 	public GameObject[] ships;
 	public GameObject gunsship2;
 	public GameObject gunship22;
@@ -164,8 +164,8 @@ public class uimanager : MonoBehaviour {
 		PauseMenurewardYext.text = (totalNumberOfKillsRequiredForMission*150).ToString();
 		Maincanvas.enabled = true;
 		GameFinish.enabled = false;
-		tempsailhealth = 100f;
-		tempshiphealth = 100f;
+		lastsailhealth = 100f;
+		lastshiphealth = 100f;
 		ShipsTowersKilled.text = "0/"+totalNumberOfKillsRequiredForMission.ToString();
 		// Must run before the text is set and the coroutine starts, or both would use the stale
 		// Inspector value.
@@ -320,13 +320,13 @@ public class uimanager : MonoBehaviour {
 		// controllers are disabled so play cannot go on behind the time-up popup. This needs one
 		// object tagged "player".
 		if (TotalTimeForMission <= 0f && taskcomplete == false && destroy == false) {
-			if (temptemp == true) {
+			if (timeupnothandled == true) {
 				audios [2].Stop ();
 				GameObject[] shiptodestroy = GameObject.FindGameObjectsWithTag ("enemy");
 				for (int i = 0; i < shiptodestroy.Length; i++) {
 					shiptodestroy [i].GetComponent<ShipControllerenemy> ().enabled = false;
 				}
-				GameObject.FindGameObjectWithTag ("player").gameObject.GetComponent<ShipController> ().enabled = false;
+				GameObject.FindGameObjectWithTag ("player").GetComponent<ShipController> ().enabled = false;
 				MatchWinLooseDilogue.sprite = MatchWinLooseDilogueSprite [1];
 				ObjectiveComplete.sprite = ObjectiveCompleteSprites [1];
 				CoinsEarnedText.text = (150 * totalNumberOfKillsInThisRound).ToString ();
@@ -334,20 +334,18 @@ public class uimanager : MonoBehaviour {
 				for (int i = 0; i < coinstext.Length; i++) {
 					coinstext [i].text = PlayerPrefs.GetInt ("coins").ToString ();
 				}
-				temptemp = false;
+				timeupnothandled = false;
 				StartCoroutine (timeup ());
 			
 			}
 		}
 		if (taskcomplete == true && destroy == false) {
 			audios [2].Stop ();
-			int temp = 0;
 			// A missing key reads as 0. Each branch below only raises "levelunlock", never lowers
 			// it. Replaying an earlier level leaves later unlocks intact.
-			temp=PlayerPrefs.GetInt ("levelunlock");
-			int missions = 0;
-			missions=PlayerPrefs.GetInt ("missions");
-			Debug.Log ("temp is "+temp);
+			int levelunlock = PlayerPrefs.GetInt ("levelunlock");
+			int missions = PlayerPrefs.GetInt ("missions");
+			Debug.Log ("levelunlock is "+levelunlock);
 
 			// The branch is chosen by the mission group ("missions" and missionnumber must match)
 			// and the required kill count; in groups 1 and 2 the fourth and fifth levels both need
@@ -355,67 +353,67 @@ public class uimanager : MonoBehaviour {
 			// kills also moves "missions" to 1, which opens group 1, and group 1's fifth level moves
 			// it to 2.
 			if (totalNumberOfKillsRequiredForMission == 1 && missions == 0 && missionnumber == 0) {
-				if (temp < 1) {
+				if (levelunlock < 1) {
 					PlayerPrefs.SetInt ("levelunlock", 1);
 				}
 			} else if (totalNumberOfKillsRequiredForMission == 2 && missions == 0 && missionnumber == 0) {
-				if (temp < 2) {
+				if (levelunlock < 2) {
 					PlayerPrefs.SetInt ("levelunlock", 2);
 				}
 			} else if (totalNumberOfKillsRequiredForMission == 3 && missions == 0 && missionnumber == 0) {
-				if (temp < 3) {
+				if (levelunlock < 3) {
 					PlayerPrefs.SetInt ("levelunlock", 3);
 				}
 			} else if (totalNumberOfKillsRequiredForMission == 4 && missions == 0 && missionnumber == 0) {
-				if (temp < 4) {
+				if (levelunlock < 4) {
 					PlayerPrefs.SetInt ("levelunlock", 4);
 				}
 			} else if (totalNumberOfKillsRequiredForMission == 5 && missions == 0 && missionnumber == 0) {
-				if (temp < 5) {
+				if (levelunlock < 5) {
 					PlayerPrefs.SetInt ("levelunlock", 5);
 					PlayerPrefs.SetInt ("missions", 1);
 				}
 			}
 					else if (totalNumberOfKillsRequiredForMission == 2 && missions == 1 && missionnumber == 1) {
-					if (temp < 6) {
+					if (levelunlock < 6) {
 						PlayerPrefs.SetInt ("levelunlock", 6);
 					}
 				} else if (totalNumberOfKillsRequiredForMission == 3 && missions == 1 && missionnumber == 1) {
-					if (temp < 7) {
+					if (levelunlock < 7) {
 						PlayerPrefs.SetInt ("levelunlock", 7);
 					}
 				} else if (totalNumberOfKillsRequiredForMission == 4 && missions == 1 && missionnumber == 1) {
-					if (temp < 8) {
+					if (levelunlock < 8) {
 						PlayerPrefs.SetInt ("levelunlock", 8);
 					}
 				} else if (totalNumberOfKillsRequiredForMission == 5 && missions == 1 && missionnumber == 1 && NUMBEROFSHIPSCONTROLLER.numbers == 2) {
-					if (temp < 9) {
+					if (levelunlock < 9) {
 						PlayerPrefs.SetInt ("levelunlock", 9);
 					}
 				}		else if (totalNumberOfKillsRequiredForMission == 5 && missions == 1 && missionnumber == 1) {
-					if (temp < 10) {
+					if (levelunlock < 10) {
 						PlayerPrefs.SetInt ("levelunlock", 10);
 						PlayerPrefs.SetInt ("missions", 2);
 					}
 				}
 			 else if (totalNumberOfKillsRequiredForMission == 2 && missions == 2 && missionnumber == 2) {
-					if (temp < 11) {
+					if (levelunlock < 11) {
 						PlayerPrefs.SetInt ("levelunlock", 11);
 					}
 				} else if (totalNumberOfKillsRequiredForMission == 3 && missions == 2 && missionnumber == 2) {
-					if (temp < 12) {
+					if (levelunlock < 12) {
 						PlayerPrefs.SetInt ("levelunlock", 12);
 					}
 				} else if (totalNumberOfKillsRequiredForMission == 4 && missions == 2 && missionnumber == 2) {
-					if (temp < 13) {
+					if (levelunlock < 13) {
 						PlayerPrefs.SetInt ("levelunlock", 13);
 					}
 				} else if (totalNumberOfKillsRequiredForMission == 5 && missions == 2 && missionnumber == 2 && NUMBEROFSHIPSCONTROLLER.numbers == 2) {
-					if (temp < 14) {
+					if (levelunlock < 14) {
 						PlayerPrefs.SetInt ("levelunlock", 14);
 					}
 				} else if (totalNumberOfKillsRequiredForMission == 5 && missions == 2 && missionnumber == 2) {
-				if (temp < 15) {
+				if (levelunlock < 15) {
 					PlayerPrefs.SetInt ("levelunlock", 15);
 				}
 			}
@@ -434,10 +432,10 @@ public class uimanager : MonoBehaviour {
 		// Redraws only when health has dropped since the last redraw, so a frame without damage
 		// costs nothing. The bar has 30 segments, indices 0 to 29, each about 3.3 health points.
 		// Segments are dimmed from the top down, so 85 health dims indices 29 to 26. Health
-		// exactly on a bound such as 93.4 matches no branch and leaves the bar unchanged until the
+		// exactly on a bound such as 60.4f matches no branch and leaves the bar unchanged until the
 		// next drop.
-		if (shipHealth < tempshiphealth && destroy == false) {
-			tempshiphealth = shipHealth;
+		if (shipHealth < lastshiphealth && destroy == false) {
+			lastshiphealth = shipHealth;
 			if (shipHealth < 96.7f && shipHealth > 93.4) {
 				for (int i = 29; i > 28; i--) {
 					shiphealthImages [i].color = new Color (0f, 0f, 0f, 0.114f);
@@ -561,8 +559,8 @@ public class uimanager : MonoBehaviour {
 			}
 		}
 		// Same 30-segment scheme as the ship bar, over sailhealthsImages.
-		if (sailHealth < tempsailhealth && destroy == false) {
-			tempsailhealth = sailHealth;
+		if (sailHealth < lastsailhealth && destroy == false) {
+			lastsailhealth = sailHealth;
 			if (sailHealth < 96.7f && sailHealth > 93.4) {
 				for (int i = 29; i > 28; i--) {
 					sailhealthsImages [i].color = new Color (0f, 0f, 0f, 0.114f);

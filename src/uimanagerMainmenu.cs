@@ -15,7 +15,7 @@ public class uimanagerMainmenu : MonoBehaviour {
 	public Button[] MissionButtons;
 	public Camera maincamera;
 	public GameObject[] ships;
-	int shipcalculator;
+	int shipindex;
 	bool moveship;
 	bool moveshipprevious;
 	public Text shippricetext;
@@ -28,16 +28,13 @@ public class uimanagerMainmenu : MonoBehaviour {
 	private System.DateTime oldDate;
 	private System.DateTime currentDate;
 	/// <summary>
-	/// Ad reward cooldown is three minutes; t1 is zero and is used to show the countdown only while
-	/// time remains.
+	/// Ad reward cooldown is three minutes; the countdown is shown only while time remains.
 	/// </summary>
-	private TimeSpan t = new TimeSpan(0, 3, 0);
-	private TimeSpan t1 = new TimeSpan(0,0,0);
+	private TimeSpan rewardcooldown = new TimeSpan(0, 3, 0);
 	private TimeSpan difference;
-	long temp;
 	public GameObject outoftime;
 	public Text outoftimetext;
-	bool riding;
+	bool showingwait;
 	public GameObject outofcash1;
 	public GameObject outofcash2;
 
@@ -48,11 +45,10 @@ public class uimanagerMainmenu : MonoBehaviour {
 		currentDate = System.DateTime.Now;
 		// The last reward time is stored as DateTime.ToBinary() written as a decimal string, so it
 		// is read back the same way.
-		temp = Convert.ToInt64(PlayerPrefs.GetString("sysString"));
-		oldDate = DateTime.FromBinary (temp);
+		oldDate = DateTime.FromBinary (Convert.ToInt64(PlayerPrefs.GetString("sysString")));
 
 		// difference is the time since the last ad reward; addcoinsbuywatchingadd and Update
-		// compare it against t.
+		// compare it against rewardcooldown.
 		difference = currentDate.Subtract (oldDate);
 		// The screen is kept awake while the menu is open.
 		Screen.sleepTimeout = SleepTimeout.NeverSleep;
@@ -74,14 +70,14 @@ public class uimanagerMainmenu : MonoBehaviour {
 			buycannonlevels[2].sprite = buycannonsprites[1];
 		}else if(PlayerPrefs.GetInt("cannonpower") == 2)
 		{
-			buycannontext.text = "MAX".ToString();
+			buycannontext.text = "MAX";
 			buycannonlevels[0].sprite = buycannonsprites[1];
 			buycannonlevels[1].sprite = buycannonsprites[1];
 			buycannonlevels[2].sprite = buycannonsprites[0];
 		}
 
 		if(PlayerPrefs.GetInt ("ship1") == 1) {
-			shippricetext.text = "BOUGHT".ToString ();
+			shippricetext.text = "BOUGHT";
 			Buybutton.SetActive (false);
 			selectbutton.SetActive (true);
 		} else {
@@ -97,8 +93,8 @@ public class uimanagerMainmenu : MonoBehaviour {
 		{
 			CoinsText[i].text = PlayerPrefs.GetInt("coins").ToString();
 		}
-		int j = PlayerPrefs.GetInt ("missions");
-		if(j==0)
+		int missions = PlayerPrefs.GetInt ("missions");
+		if(missions==0)
 		{
 			MissionButtons[0].interactable = true;
 			MissionButtons[1].interactable = false;
@@ -109,7 +105,7 @@ public class uimanagerMainmenu : MonoBehaviour {
 			MissionButtons[2].gameObject.transform.GetChild(0).gameObject.SetActive(true);
 
 
-		} else if(j==1)
+		} else if(missions==1)
 		{
 			MissionButtons[0].interactable = true;
 			MissionButtons[1].interactable = true;
@@ -122,11 +118,11 @@ public class uimanagerMainmenu : MonoBehaviour {
 			MissionButtons[1].interactable = true;
 			MissionButtons[2].interactable = true;
 		}
-		int p = PlayerPrefs.GetInt ("levelunlock");
+		int levelunlock = PlayerPrefs.GetInt ("levelunlock");
 		// Levels with an index above levelunlock, up to 14, are disabled and get their lock
 		// overlay (child 2). MissionLevelButtons needs at least 15 entries. With levelunlock 3,
 		// indices 14 down to 4 are locked. With levelunlock 14 or more, nothing is locked.
-		for(i = 14;i>p;i--)
+		for(i = 14;i>levelunlock;i--)
 		{
 			
 					MissionLevelButtons[i].interactable = false;
@@ -187,7 +183,7 @@ audios = gameObject.GetComponents<AudioSource>();
 			audios[1].Play();
 		// At the last ship (index 3) a forward press does not move the carousel, so the select
 		// button stays as it is.
-		if(shipcalculator != 3)
+		if(shipindex != 3)
 		{
 			Buybutton.SetActive(true);
 			selectbutton.SetActive(false);
@@ -197,7 +193,7 @@ audios = gameObject.GetComponents<AudioSource>();
 	{
 		moveshipprevious = true;
 			audios[1].Play();
-		if(shipcalculator != 0)
+		if(shipindex != 0)
 		{
 			Buybutton.SetActive(true);
 			selectbutton.SetActive(false);
@@ -211,7 +207,7 @@ audios = gameObject.GetComponents<AudioSource>();
 		difference = currentDate.Subtract (oldDate);
 		// Coins are granted only when at least three minutes have passed since the last reward
 		// time.
-		if(difference.TotalMinutes >= 3)
+		if(difference >= rewardcooldown)
 		{
 			Debug.Log("called here as");
 			if(interstitial.IsLoaded())
@@ -219,8 +215,7 @@ audios = gameObject.GetComponents<AudioSource>();
 			// The new reward time is saved first and then read back from the prefs, so oldDate
 			// matches exactly what the next session will load.
 			PlayerPrefs.SetString ("sysString", System.DateTime.Now.ToBinary().ToString());
-			temp = Convert.ToInt64(PlayerPrefs.GetString("sysString"));
-			oldDate = DateTime.FromBinary (temp);
+			oldDate = DateTime.FromBinary (Convert.ToInt64(PlayerPrefs.GetString("sysString")));
 				// Fifty coins are added and the labels refreshed before the ad is shown. The
 				// reward does not depend on how the ad is closed.
 				PlayerPrefs.SetInt("coins",PlayerPrefs.GetInt("coins")+50);
@@ -243,13 +238,13 @@ audios = gameObject.GetComponents<AudioSource>();
 		}else 
 		{
 			// stnd by banner
-		riding = true;
-			if((t - difference)>t1)
+		showingwait = true;
+			if((rewardcooldown - difference)>TimeSpan.Zero)
 			{
 				// Substring(0,8) keeps the hh:mm:ss part of the TimeSpan string. For example,
 				// 00:01:23.4567890 becomes 00:01:23. The guard ensures the span is positive, so
 				// the text has no leading minus sign.
-				outoftimetext.text = "WAIT "+(t - difference).ToString().Substring(0,8)+" FOR MORE";
+				outoftimetext.text = "WAIT "+(rewardcooldown - difference).ToString().Substring(0,8)+" FOR MORE";
 			}
 			outoftime.GetComponent<Animator>().SetBool("out",true);
 		}
@@ -257,27 +252,27 @@ audios = gameObject.GetComponents<AudioSource>();
 	public void earntimeback()
 	{
 		outoftime.SetActive (false);
-		riding = false;
+		showingwait = false;
 	}
 	
 	// Update is called once per frame
 	void Update () {
-		if(riding)
+		if(showingwait)
 		{
 			currentDate = System.DateTime.Now;
 			
 			difference = currentDate.Subtract (oldDate);
-			if((t - difference)>t1)
+			if((rewardcooldown - difference)>TimeSpan.Zero)
 			{
-				outoftimetext.text = "WAIT "+(t - difference).ToString().Substring(0,8)+" FOR MORE";
+				outoftimetext.text = "WAIT "+(rewardcooldown - difference).ToString().Substring(0,8)+" FOR MORE";
 			}
 
 		}
-		// Ship carousel: shipcalculator (0 to 3) is the ship on show. Next moves the current ship
+		// Ship carousel: shipindex (0 to 3) is the ship on show. Next moves the current ship
 		// to x -33.6 and brings the following ship to x 0.26, at 1 unit per frame. Previous moves
 		// the current ship out to x 30.1 instead. MoveTowards lands exactly on the target, so the
 		// equality checks end the slide.
-		if(shipcalculator == 0 && moveship && !moveshipprevious)
+		if(shipindex == 0 && moveship && !moveshipprevious)
 		{
 		ships[0].transform.position = Vector3.MoveTowards(ships[0].transform.position, new Vector3(-33.6f,1,-26), 1);
 		ships[1].transform.position = Vector3.MoveTowards(ships[1].transform.position, new Vector3(0.26f,1,-26), 1);
@@ -287,18 +282,18 @@ audios = gameObject.GetComponents<AudioSource>();
 		{
 					audios[2].Play();
 			moveship = false;
-			shipcalculator = 1;
+			shipindex = 1;
 			// Ownership keys ship1 to ship3 match indices 0 to 2. A ship that is not owned keeps
 			// the buy button that nextship and previousship turned on.
 			if(PlayerPrefs.GetInt ("ship2") == 1) {
-				shippricetext.text = "BOUGHT".ToString ();
+				shippricetext.text = "BOUGHT";
 				Buybutton.SetActive (false);
 				selectbutton.SetActive (true);
 			} else {
 				shippricetext.text = 3000.ToString ();
 			}
 		}
-	}else if(shipcalculator == 1 && moveship && !moveshipprevious)
+	}else if(shipindex == 1 && moveship && !moveshipprevious)
 		{
 			ships[1].transform.position = Vector3.MoveTowards(ships[1].transform.position, new Vector3(-33.6f,1,-26), 1);
 			ships[2].transform.position = Vector3.MoveTowards(ships[2].transform.position, new Vector3(0.26f,1,-26), 1);
@@ -306,16 +301,16 @@ audios = gameObject.GetComponents<AudioSource>();
 			{
 					audios[2].Play();
 				moveship = false;
-				shipcalculator = 2;
+				shipindex = 2;
 				if(PlayerPrefs.GetInt ("ship3") == 1) {
-					shippricetext.text = "BOUGHT".ToString ();
+					shippricetext.text = "BOUGHT";
 					Buybutton.SetActive (false);
 					selectbutton.SetActive (true);
 				} else {
 					shippricetext.text = 4000.ToString ();
 				}
 			}
-		}else if(shipcalculator == 2 && moveship && !moveshipprevious)
+		}else if(shipindex == 2 && moveship && !moveshipprevious)
 		{
 			ships[2].transform.position = Vector3.MoveTowards(ships[2].transform.position, new Vector3(-33.6f,1,-26), 1);
 			ships[3].transform.position = Vector3.MoveTowards(ships[3].transform.position, new Vector3(0.26f,1,-26), 1);
@@ -323,9 +318,9 @@ audios = gameObject.GetComponents<AudioSource>();
 			{
 					audios[2].Play();
 				moveship = false;
-				shipcalculator = 3;
+				shipindex = 3;
 				// The fourth ship has no price and is always shown as bought.
-				shippricetext.text = "BOUGHT".ToString ();
+				shippricetext.text = "BOUGHT";
 				Buybutton.SetActive (false);
 				selectbutton.SetActive (true);
 			}
@@ -334,7 +329,7 @@ audios = gameObject.GetComponents<AudioSource>();
 			audios[1].Stop();
 			moveship = false;
 		}
-		if(shipcalculator == 2 && moveshipprevious && !moveship)
+		if(shipindex == 2 && moveshipprevious && !moveship)
 		{
 			ships[2].transform.position = Vector3.MoveTowards(ships[2].transform.position, new Vector3(30.1f,1,-26), 1);
 			ships[1].transform.position = Vector3.MoveTowards(ships[1].transform.position, new Vector3(0.26f,1,-26), 1);
@@ -342,16 +337,16 @@ audios = gameObject.GetComponents<AudioSource>();
 			{
 					audios[2].Play();
 				moveshipprevious = false;
-				shipcalculator = 1;
+				shipindex = 1;
 				if(PlayerPrefs.GetInt ("ship2") == 1) {
-					shippricetext.text = "BOUGHT".ToString ();
+					shippricetext.text = "BOUGHT";
 					selectbutton.SetActive (true);
 					Buybutton.SetActive (false);
 				} else {
 					shippricetext.text = 3000.ToString ();
 				}
 			}
-		}else if(shipcalculator == 1 && moveshipprevious && !moveship)
+		}else if(shipindex == 1 && moveshipprevious && !moveship)
 		{
 			ships[1].transform.position = Vector3.MoveTowards(ships[1].transform.position, new Vector3(30.1f,1,-26), 1);
 			ships[0].transform.position = Vector3.MoveTowards(ships[0].transform.position, new Vector3(0.26f,1,-26), 1);
@@ -359,9 +354,9 @@ audios = gameObject.GetComponents<AudioSource>();
 			{
 					audios[2].Play();
 				moveshipprevious = false;
-				shipcalculator = 0;
+				shipindex = 0;
 				if(PlayerPrefs.GetInt ("ship1") == 1) {
-					shippricetext.text = "BOUGHT".ToString ();
+					shippricetext.text = "BOUGHT";
 					selectbutton.SetActive (true);
 					Buybutton.SetActive (false);
 				} else {
@@ -369,7 +364,7 @@ audios = gameObject.GetComponents<AudioSource>();
 				}
 		
 			}
-		}else if(shipcalculator == 3 && moveshipprevious && !moveship)
+		}else if(shipindex == 3 && moveshipprevious && !moveship)
 		{
 			ships[3].transform.position = Vector3.MoveTowards(ships[3].transform.position, new Vector3(30.1f,1,-26), 1);
 			ships[2].transform.position = Vector3.MoveTowards(ships[2].transform.position, new Vector3(0.26f,1,-26), 1);
@@ -377,9 +372,9 @@ audios = gameObject.GetComponents<AudioSource>();
 			{
 				audios[2].Play();
 				moveshipprevious = false;
-				shipcalculator = 2;
+				shipindex = 2;
 				if(PlayerPrefs.GetInt ("ship3") == 1) {
-					shippricetext.text = "BOUGHT".ToString ();
+					shippricetext.text = "BOUGHT";
 					selectbutton.SetActive (true);
 					Buybutton.SetActive (false);
 				} else {
@@ -394,7 +389,7 @@ audios = gameObject.GetComponents<AudioSource>();
 	}
 	public void buyship()
 	{
-		if(shipcalculator == 0)
+		if(shipindex == 0)
 		{
 			// The check means at least 2000 coins; for index 1 and 2 the same rule applies with
 			// 3000 and 4000. Only indices 0 to 2 can be bought.
@@ -402,7 +397,7 @@ audios = gameObject.GetComponents<AudioSource>();
 			{
 				PlayerPrefs.SetInt("coins",PlayerPrefs.GetInt("coins")-2000);
 				PlayerPrefs.SetInt("ship1",1);
-				shippricetext.text = "BOUGHT".ToString ();
+				shippricetext.text = "BOUGHT";
 				selectbutton.SetActive (true);
 				Buybutton.SetActive (false);
 
@@ -411,13 +406,13 @@ audios = gameObject.GetComponents<AudioSource>();
 				outofcash1.GetComponent<Animator>().SetBool("out",true);
 			}
 		}
-		if(shipcalculator == 1)
+		if(shipindex == 1)
 		{
 			if(PlayerPrefs.GetInt("coins")>2999)
 			{
 				PlayerPrefs.SetInt("coins",PlayerPrefs.GetInt("coins")-3000);
 				PlayerPrefs.SetInt ("ship2", 1);
-				shippricetext.text = "BOUGHT".ToString ();
+				shippricetext.text = "BOUGHT";
 				selectbutton.SetActive (true);
 				Buybutton.SetActive (false);
 
@@ -425,13 +420,13 @@ audios = gameObject.GetComponents<AudioSource>();
 				outofcash1.GetComponent<Animator>().SetBool("out",true);
 			}
 		}
-		if(shipcalculator == 2)
+		if(shipindex == 2)
 		{
 			if(PlayerPrefs.GetInt("coins")>3999)
 			{
 				PlayerPrefs.SetInt("coins",PlayerPrefs.GetInt("coins")-4000);
 				PlayerPrefs.SetInt ("ship3",1);
-				shippricetext.text = "BOUGHT".ToString ();
+				shippricetext.text = "BOUGHT";
 				selectbutton.SetActive (true);
 				Buybutton.SetActive (false);
 
@@ -450,16 +445,16 @@ audios = gameObject.GetComponents<AudioSource>();
 	/// </summary>
 	public void selectship()
 	{
-		if(shipcalculator == 0)
+		if(shipindex == 0)
 		{
 			PlayerPrefs.SetInt ("ship", 1);
-		} else if(shipcalculator == 1)
+		} else if(shipindex == 1)
 		{
 			PlayerPrefs.SetInt ("ship", 2);
-		} else if(shipcalculator == 2)
+		} else if(shipindex == 2)
 		{
 			PlayerPrefs.SetInt ("ship", 3);
-		}else if(shipcalculator == 3)
+		}else if(shipindex == 3)
 		{
 			PlayerPrefs.SetInt ("ship", 0);
 		}
@@ -943,7 +938,7 @@ audios = gameObject.GetComponents<AudioSource>();
 			CoinsText[i].text = PlayerPrefs.GetInt("coins").ToString();
 		}	
 				PlayerPrefs.SetInt("cannonpower",2);
-				buycannontext.text = "MAX".ToString();
+				buycannontext.text = "MAX";
 				buycannonlevels[0].sprite = buycannonsprites[1];
 				buycannonlevels[1].sprite = buycannonsprites[1];
 				buycannonlevels[2].sprite = buycannonsprites[0];

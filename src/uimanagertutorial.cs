@@ -3,7 +3,7 @@ using UnityEngine;
 using UnityEngine.UI;
 
 /// <summary>
-/// Drives the tutorial as a step counter in temp. typeText moves each typed step on to the next,
+/// Drives the tutorial as a step counter. typeText moves each typed step on to the next,
 /// nextbutton acts on the step that results, and Update waits on steps 3, 5 and 7 for the player to
 /// act.
 /// </summary>
@@ -20,7 +20,7 @@ public class uimanagertutorial : MonoBehaviour
     int detailsTypingIndex;
     public bool doSkip = false;
     public Text t;
-    int temp;
+    int step;
     float distance;
     public GameObject player, enemy;
     /// <summary>
@@ -46,8 +46,8 @@ public class uimanagertutorial : MonoBehaviour
     
     void Update()
     {
-        Debug.Log(temp);
-        if (temp == 3)
+        Debug.Log(step);
+        if (step == 3)
         {
             // This reads the quaternion's y component, not an angle in degrees.
             if (lookingcamera.transform.rotation.y > 0.75f || lookingcamera.transform.rotation.y < -0.35f)
@@ -58,13 +58,13 @@ public class uimanagertutorial : MonoBehaviour
                 hand1.SetActive(false);
                 textToWrite = "NOW TRY TO REACH NEAR THE ENEMY , SHIP STEERING IS IN THE VERY LEFT BOTTOM CORNER";
                 StartTyping();
-                // Setting temp after StartTyping still works. The coroutine yields after the first
-                // letter, so temp is 4 before the completion check runs, and the check then
+                // Setting step after StartTyping still works. The coroutine yields after the first
+                // letter, so step is 4 before the completion check runs, and the check then
                 // advances it to 5.
-                temp = 4;
+                step = 4;
             }
         }
-        if (temp == 5)
+        if (step == 5)
         {
             distance = 
             Vector3.Distance(enemy.transform.position, player.transform.position);
@@ -78,10 +78,10 @@ public class uimanagertutorial : MonoBehaviour
                 buttons[3].SetActive(false);
                 textToWrite = "NOW AS YOU ARE VERY CLOSE TO SHIP , FIRE CANON ON IT TO DESTROY";
                 StartTyping();
-                temp = 6;
+                step = 6;
             }
         }
-        if (temp == 7)
+        if (step == 7)
         {
             if(tutorialfinish)
             {
@@ -92,7 +92,7 @@ public class uimanagertutorial : MonoBehaviour
                 buttons[3].SetActive(false);
                 buttons[0].SetActive(false);
                 buttons[1].SetActive(false);
-                temp = 8;
+                step = 8;
                 textToWrite = "WOW YOU LEARN QUICKLY , GO TO THE GAME AND SAFE US FROM PIRATES...";
                 StartTyping();
             }
@@ -108,12 +108,12 @@ public class uimanagertutorial : MonoBehaviour
 
     IEnumerator typeText()/// yield each letter(charaters)
     {
-        foreach (char letters in textToWrite.ToCharArray())
+        foreach (char letter in textToWrite)
         {
-            // A skip ends typing without advancing temp or showing the next button.
+            // A skip ends typing without advancing step or showing the next button.
             if (doSkip == false)
             {
-                t.text += letters;
+                t.text += letter;
                 yield return new WaitForSeconds(letterDelay);
             }
             else
@@ -127,29 +127,29 @@ public class uimanagertutorial : MonoBehaviour
                
                 buttons[4].SetActive(true);
                 StopCoroutine(typeText());
-                if (temp == 0)
+                if (step == 0)
                 {
-                    temp = 1;
+                    step = 1;
                 }
-                else if (temp == 1)
+                else if (step == 1)
                 {
-                    temp = 2;
+                    step = 2;
                 }
-                else if (temp == 2)
+                else if (step == 2)
                 {
-                    temp = 3;
+                    step = 3;
                 }
-                else if (temp == 4)
+                else if (step == 4)
                 {
-                    temp = 5;
+                    step = 5;
                 }
-                else if (temp == 6)
+                else if (step == 6)
                 {
-                    temp = 7;
+                    step = 7;
                 }
-                else if (temp == 8)
+                else if (step == 8)
                 {
-                    temp = 9;
+                    step = 9;
                 }
             }
 
@@ -171,7 +171,7 @@ public class uimanagertutorial : MonoBehaviour
     }
     public void nextbutton()
     {
-        if (temp == 1)
+        if (step == 1)
         {
             hand.SetActive(true);
            
@@ -179,23 +179,23 @@ public class uimanagertutorial : MonoBehaviour
             textToWrite = "Look(RED DOT)... THE MAP IS WITH US , SO THAT WE CAN TRACK INVADER LOCATION...";
             StartTyping();
         }
-        if (temp == 2)
+        if (step == 2)
         {
             hand.SetActive(false);
             buttons[4].SetActive(false);
             textToWrite = "NOW PRESS AND HOLD FROM MIDDLE OF SCREEN, TO Rotate THE CAMERA, TO LOOK AROUND, SO THAT YOU CAN FIND THE ENEMY";
             StartTyping();
         }
-        if (temp == 3)
+        if (step == 3)
         {
             tutorialbox.SetActive(true);
             hand1.SetActive(true);
             buttons[4].SetActive(false);
             page.SetActive(false);
             buttons[3].SetActive(true);
-            buttons[3].gameObject.transform.GetChild(1).gameObject.SetActive(true);
+            buttons[3].transform.GetChild(1).gameObject.SetActive(true);
         }
-        if (temp == 5)
+        if (step == 5)
         {
             tutorialbox2.SetActive(true);
             hand2.SetActive(true);
@@ -203,11 +203,11 @@ public class uimanagertutorial : MonoBehaviour
             page.SetActive(false);
             buttons[2].SetActive(true);
             buttons[5].SetActive(true);
-            buttons[3].gameObject.transform.GetChild(1).gameObject.SetActive(true);
+            buttons[3].transform.GetChild(1).gameObject.SetActive(true);
             buttons[2].GetComponent<stickcontroller>().enabled = true;
             buttons[3].GetComponent<stickcontroller>().enabled = true;
         }
-        if (temp == 7)
+        if (step == 7)
         {
             tutorialbox3.SetActive(true);
             hand3.SetActive(true);
@@ -215,11 +215,11 @@ public class uimanagertutorial : MonoBehaviour
             page.SetActive(false);
             buttons[2].SetActive(true);
             buttons[5].SetActive(true);
-            buttons[3].gameObject.transform.GetChild(1).gameObject.SetActive(true);
+            buttons[3].transform.GetChild(1).gameObject.SetActive(true);
             buttons[0].SetActive(true);
             buttons[1].SetActive(true);
         }
-        if(temp==9)
+        if(step==9)
         {
             PlayerPrefs.SetInt("tutorial", 1);
             loading.GetComponent("LoadLevelOnClick").SendMessage("start");
